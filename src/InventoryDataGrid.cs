@@ -61,7 +61,7 @@ namespace Inventory
 			dataset.Tables[0].Columns.Add(dc);
 			dataset.Tables[0].TableName="card";
 			// Price edits are checked in InventoryColumnChange before they are stored.
-			dataset.Tables[0].ColumnChanged+=new DataColumnChangeEventHandler(InventoryColumnChange);
+			dataset.Tables[0].ColumnChanging+=new DataColumnChangeEventHandler(InventoryColumnChange);
 			dgts.MappingName="card";
 			dgts.AllowSorting=true;
 			dgts.RowHeadersVisible=false;

@@ -83,7 +83,8 @@ namespace Inventory.Tests
 		{
 			foreach(Control Field in Dialog.Controls)
 			{
-				if(Field is ComboBox)
+				// The file type list is a drop-down list; the file name box is the other one.
+				if(Field is ComboBox && ((ComboBox)Field).DropDownStyle != ComboBoxStyle.DropDownList)
 				{
 					Field.Text = Path;
 					break;
@@ -105,6 +106,17 @@ namespace Inventory.Tests
 		public System.Data.DataView Rows()
 		{
 			return (System.Data.DataView)Grid().DataSource;
+		}
+
+		public string[] Columns()
+		{
+			System.Data.DataColumnCollection Columns = Rows().Table.Columns;
+			string[] Names = new string[Columns.Count];
+			for(int Index = 0; Index < Names.Length; Index++)
+			{
+				Names[Index] = Columns[Index].ColumnName;
+			}
+			return Names;
 		}
 	}
 }
