@@ -1,0 +1,89 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Inventory.Tests
+{
+	public class PublishTests
+	{
+		[Fact]
+		public void SettingsOkStoresWhatWasTypedAndCancelStoresNothing()
+		{
+			File.Delete("Inventory.ini");
+			using(Window Window = new Window())
+			{
+				string FirstStyleSheet = null;
+				Window.Click(Window.Menu(1, 0), Dialog =>
+				{
+					PublishSettingsForm Settings = (PublishSettingsForm)Dialog;
+					FirstStyleSheet = Settings.StyleSheetTextBox.Text;
+					Settings.NameTextBox.Text = "Ann Seller";
+					Settings.EMailTextBox.Text = "ann@example.com";
+					Settings.PaymentTextBox.Text = "Money order";
+					Settings.ShippingTextBox.Text = "Post";
+					Settings.StyleSheetTextBox.Text = "/home/ann/Page.xsl";
+					Window.Accept(Dialog);
+				});
+				Assert.Equal("default", FirstStyleSheet);
+				Window.Click(Window.Menu(1, 0), Dialog =>
+				{
+					((PublishSettingsForm)Dialog).NameTextBox.Text = "Someone Else";
+					((Button)Dialog.CancelButton).PerformClick();
+				});
+				PublishSettingsForm Shown = new PublishSettingsForm(null, false);
+				Assert.Equal(new[] { "Ann Seller", "ann@example.com", "Money order", "Post", "/home/ann/Page.xsl" }, new[] { Shown.NameTextBox.Text, Shown.EMailTextBox.Text, Shown.PaymentTextBox.Text, Shown.ShippingTextBox.Text, Shown.StyleSheetTextBox.Text });
+				Shown.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Saves a new inventory with one card counted and priced, publishes it through the given
+		/// stylesheet setting, and gives back the page written beside the saved file.
+		/// </summary>
+		static string Publish(string StyleSheet)
+		{
+			string Path = System.IO.Path.Combine(DocumentTests.NewFolder(), "Cards.xml");
+			using(Window Window = new Window())
+			{
+				Window.Menu(0, 0).PerformClick();
+				DataRowView Row = Window.Rows()[0];
+				Row["Have"] = "5";
+				Row["Keep"] = "2";
+				Row["Price"] = "1.50";
+				Row.EndEdit();
+				Window.Click(Window.Menu(0, 3), Dialog => Window.FileName(Dialog, Path));
+				Window.Click(Window.Menu(0, 5), Dialog =>
+				{
+					PublishSettingsForm Settings = (PublishSettingsForm)Dialog;
+					Settings.NameTextBox.Text = "Ann Seller";
+					Settings.EMailTextBox.Text = "ann@example.com";
+					Settings.PaymentTextBox.Text = "Money order";
+					Settings.ShippingTextBox.Text = "Post";
+					Settings.StyleSheetTextBox.Text = StyleSheet;
+					Window.Accept(Dialog);
+				});
+			}
+			return File.ReadAllText(System.IO.Path.ChangeExtension(Path, "html"));
+		}
+
+		[Fact]
+		public void PublishWritesThePageBesideTheSavedFileWithTheSettings()
+		{
+			string Page = Publish("default");
+			foreach(string Shown in new[] { "Lantern Keeper", "Quiet Harbour", "Mint", "$1.50", "$4.50", "Ann Seller", "ann@example.com", "Money order", "Post", DateTime.Today.ToString("MMMM d, yyyy") })
+			{
+				Assert.Contains(Shown, Page);
+			}
+		}
+
+		[Fact]
+		public void StyleSheetThatCannotBeLoadedFallsBackToTheDefault()
+		{
+			string Page = Publish("/nowhere/Missing.xsl");
+			Assert.Contains("Lantern Keeper", Page);
+			Assert.Contains("Ann Seller", Page);
+		}
+	}
+}
