@@ -44,14 +44,7 @@ namespace Inventory.Tests
 			string Path = System.IO.Path.Combine(NewFolder(), "Cards.xml");
 			using(Window Window = new Window())
 			{
-				Window.Menu(0, 0).PerformClick();
-				DataRowView Row = Window.Rows()[0];
-				Row["Have"] = "5";
-				Row["Keep"] = "2";
-				Row["Condition"] = "Good";
-				Row["Price"] = "1.50";
-				Row.EndEdit();
-				Window.Click(Window.Menu(0, 3), Dialog => Window.FileName(Dialog, Path));
+				Window.SaveNewAs(Path);
 				Assert.Equal(Path, Window.Main.ActiveMdiChild.Text);
 				Assert.Equal("[" + Path + "] [Row: 1, Column: 1]", Window.Main.StatusBarPanel.Text);
 				Assert.True(Window.Popup(0)[2].Enabled);

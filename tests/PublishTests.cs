@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -39,7 +38,7 @@ namespace Inventory.Tests
 		}
 
 		/// <summary>
-		/// Saves a new inventory with one card counted and priced, publishes it through the given
+		/// Saves a new inventory with one card typed in, publishes it through the given
 		/// stylesheet setting, and gives back the page written beside the saved file.
 		/// </summary>
 		static string Publish(string StyleSheet)
@@ -47,13 +46,7 @@ namespace Inventory.Tests
 			string Path = System.IO.Path.Combine(DocumentTests.NewFolder(), "Cards.xml");
 			using(Window Window = new Window())
 			{
-				Window.Menu(0, 0).PerformClick();
-				DataRowView Row = Window.Rows()[0];
-				Row["Have"] = "5";
-				Row["Keep"] = "2";
-				Row["Price"] = "1.50";
-				Row.EndEdit();
-				Window.Click(Window.Menu(0, 3), Dialog => Window.FileName(Dialog, Path));
+				Window.SaveNewAs(Path);
 				Window.Click(Window.Menu(0, 5), Dialog =>
 				{
 					PublishSettingsForm Settings = (PublishSettingsForm)Dialog;
@@ -72,7 +65,7 @@ namespace Inventory.Tests
 		public void PublishWritesThePageBesideTheSavedFileWithTheSettings()
 		{
 			string Page = Publish("default");
-			foreach(string Shown in new[] { "Lantern Keeper", "Quiet Harbour", "Mint", "$1.50", "$4.50", "Ann Seller", "ann@example.com", "Money order", "Post", DateTime.Today.ToString("MMMM d, yyyy") })
+			foreach(string Shown in new[] { "Lantern Keeper", "Quiet Harbour", "Good", "$1.50", "$4.50", "Ann Seller", "ann@example.com", "Money order", "Post", DateTime.Today.ToString("MMMM d, yyyy") })
 			{
 				Assert.Contains(Shown, Page);
 			}

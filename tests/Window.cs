@@ -98,6 +98,22 @@ namespace Inventory.Tests
 			((Button)Dialog.AcceptButton).PerformClick();
 		}
 
+		/// <summary>
+		/// File > New, types Have 5, Keep 2, Good and 1.50 into the first card, and saves it
+		/// through File > Save As.
+		/// </summary>
+		public void SaveNewAs(string Path)
+		{
+			Menu(0, 0).PerformClick();
+			System.Data.DataRowView Row = Rows()[0];
+			Row["Have"] = "5";
+			Row["Keep"] = "2";
+			Row["Condition"] = "Good";
+			Row["Price"] = "1.50";
+			Row.EndEdit();
+			Click(Menu(0, 3), Dialog => FileName(Dialog, Path));
+		}
+
 		public DataGrid Grid()
 		{
 			return (DataGrid)Main.ActiveMdiChild.Controls[0];
