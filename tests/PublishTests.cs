@@ -7,6 +7,21 @@ namespace Inventory.Tests
 {
 	public class PublishTests
 	{
+		/// <summary>
+		/// Types the seller's settings and the given stylesheet into the Publish Settings form,
+		/// then clicks Ok.
+		/// </summary>
+		static void TypeAndAccept(Form Dialog, string StyleSheet)
+		{
+			PublishSettingsForm Settings = (PublishSettingsForm)Dialog;
+			Settings.NameTextBox.Text = "Ann Seller";
+			Settings.EMailTextBox.Text = "ann@example.com";
+			Settings.PaymentTextBox.Text = "Money order";
+			Settings.ShippingTextBox.Text = "Post";
+			Settings.StyleSheetTextBox.Text = StyleSheet;
+			Window.Accept(Dialog);
+		}
+
 		[Fact]
 		public void SettingsOkStoresWhatWasTypedAndCancelStoresNothing()
 		{
@@ -16,14 +31,8 @@ namespace Inventory.Tests
 				string FirstStyleSheet = null;
 				Window.Click(Window.Menu(1, 0), Dialog =>
 				{
-					PublishSettingsForm Settings = (PublishSettingsForm)Dialog;
-					FirstStyleSheet = Settings.StyleSheetTextBox.Text;
-					Settings.NameTextBox.Text = "Ann Seller";
-					Settings.EMailTextBox.Text = "ann@example.com";
-					Settings.PaymentTextBox.Text = "Money order";
-					Settings.ShippingTextBox.Text = "Post";
-					Settings.StyleSheetTextBox.Text = "/home/ann/Page.xsl";
-					Window.Accept(Dialog);
+					FirstStyleSheet = ((PublishSettingsForm)Dialog).StyleSheetTextBox.Text;
+					TypeAndAccept(Dialog, "/home/ann/Page.xsl");
 				});
 				Assert.Equal("default", FirstStyleSheet);
 				Window.Click(Window.Menu(1, 0), Dialog =>
@@ -47,16 +56,7 @@ namespace Inventory.Tests
 			using(Window Window = new Window())
 			{
 				Window.SaveNewAs(Path);
-				Window.Click(Window.Menu(0, 5), Dialog =>
-				{
-					PublishSettingsForm Settings = (PublishSettingsForm)Dialog;
-					Settings.NameTextBox.Text = "Ann Seller";
-					Settings.EMailTextBox.Text = "ann@example.com";
-					Settings.PaymentTextBox.Text = "Money order";
-					Settings.ShippingTextBox.Text = "Post";
-					Settings.StyleSheetTextBox.Text = StyleSheet;
-					Window.Accept(Dialog);
-				});
+				Window.Click(Window.Menu(0, 5), Dialog => TypeAndAccept(Dialog, StyleSheet));
 			}
 			return File.ReadAllText(System.IO.Path.ChangeExtension(Path, "html"));
 		}
