@@ -74,7 +74,7 @@ namespace Inventory
 			FilePublishMenuItem.Text = "Publish";
 			FileSeparatorTwo.Text = "-";
 			FileExitMenuItem.Text = "E&xit";
-			FileExitMenuItem.Shortcut = Shortcut.CtrlX;
+			FileExitMenuItem.Shortcut = Shortcut.CtrlQ;
 
 			OptionsMenuItem.Text = "&Options";
 			OptionsPublishSettingsMenuItem.Text = "&Publish Settings";
@@ -82,11 +82,11 @@ namespace Inventory
 
 			WindowMenuItem.Text = "&Window";
 			WindowCascadeMenuItem.Text = "&Cascade";
-			WindowCascadeMenuItem.Shortcut = Shortcut.CtrlC;
+			WindowCascadeMenuItem.Shortcut = Shortcut.CtrlShiftC;
 			WindowHorizontalMenuItem.Text = "Tile &Horizontal";
 			WindowHorizontalMenuItem.Shortcut = Shortcut.CtrlH;
 			WindowVerticalMenuItem.Text = "Tile &Vertical";
-			WindowVerticalMenuItem.Shortcut = Shortcut.CtrlV;
+			WindowVerticalMenuItem.Shortcut = Shortcut.CtrlShiftV;
 			WindowSeparator.Text = "-";
 			WindowOpenDocumentsMenuItem.Text = "Open Documents";
 			WindowOpenDocumentsMenuItem.MdiList = true;
