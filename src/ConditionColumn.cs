@@ -54,9 +54,8 @@ namespace Inventory
 				this.Invalidate();
 			}
 			this.ConditionComboBox.Hide();
-			// This adds another handler every time the list is left. Each Edit call adds one as
-			// well.
-			this.DataGridTableStyle.DataGrid.Scroll+=new System.EventHandler(this.HandleScroll);
+			// Takes off the handler that Edit added, so handlers do not pile up on the grid.
+			this.DataGridTableStyle.DataGrid.Scroll-=new System.EventHandler(this.HandleScroll);
 		}
 		/// <summary>
 		/// The value passed in is ignored. The list's selected item is always written, so a null
@@ -111,8 +110,12 @@ namespace Inventory
 									  Boolean AlignToRight)
 		{
 			string s=System.Convert.ToString(GetColumnValueAtRow(Source,RowNum));
-			g.FillRectangle(new SolidBrush(Background.Fill(s)),Bounds);
-			g.DrawString(s,Inventory.Column.Font(),Brushes.Black,Bounds.X,Bounds.Y);
+			using(SolidBrush brush=new SolidBrush(Background.Fill(s)))
+			using(Font font=Inventory.Column.Font())
+			{
+				g.FillRectangle(brush,Bounds);
+				g.DrawString(s,font,Brushes.Black,Bounds.X,Bounds.Y);
+			}
 		}
 		/// <summary>
 		/// Drawing can be asked for index -1 when nothing is selected. Items[-1] throws, and the
@@ -123,8 +126,10 @@ namespace Inventory
 			try
 			{
 				string s=System.Convert.ToString(ConditionComboBox.Items[e.Index]);
-				SolidBrush brush=new SolidBrush(Background.Fill(s));
-				e.Graphics.FillRectangle(brush, e.Bounds); 
+				using(SolidBrush brush=new SolidBrush(Background.Fill(s)))
+				{
+					e.Graphics.FillRectangle(brush, e.Bounds); 
+				}
 				e.Graphics.DrawString(s, e.Font, Brushes.Black, e.Bounds);
 			}
 			catch(System.ArgumentOutOfRangeException)

@@ -23,6 +23,7 @@ namespace Inventory
 			XmlTextReader reader=new XmlTextReader(InventoryDll.Assembly().GetManifestResourceStream("XmlId.xsl"));
 			XslCompiledTransform transform=new XslCompiledTransform();
 			transform.Load(reader);
+			reader.Close();
 			MemoryStream stream=new MemoryStream();
 			if(FileToOpen=="New Inventory")
 			{

@@ -15,6 +15,7 @@ namespace Inventory
 			XmlTextReader reader=new XmlTextReader(InventoryDll.Assembly().GetManifestResourceStream("Namespaces.xsl"));
 			XslCompiledTransform transform=new XslCompiledTransform();
 			transform.Load(reader);
+			reader.Close();
 			transform.Transform(FileName,FileName+".tmp");
 			File.Delete(FileName);
 			File.Move(FileName+".tmp",FileName);

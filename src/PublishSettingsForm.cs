@@ -160,6 +160,7 @@ namespace Inventory
 			{
 				StyleSheetTextBox.Text = Open.FileName;
 			}
+			Open.Dispose();
 		}
 		
 		void DefaultClick(System.Object sender, EventArgs e)

@@ -32,8 +32,12 @@ namespace Inventory
 			string TotalValue = Convert.ToString(this.GetColumnValueAtRow(Source,RowNum));
 			// Paints the background from the same value-based colour as the editor, so both stay
 			// in step.
-			g.FillRectangle(new SolidBrush(Background.Fill(Convert.ToDecimal(TotalValue))),Bounds);
-			g.DrawString("$" + TotalValue,Column.Font(),Brushes.Black,Bounds.X + 1,Bounds.Y + 1);
+			using(SolidBrush Brush = new SolidBrush(Background.Fill(Convert.ToDecimal(TotalValue))))
+			using(Font Font = Column.Font())
+			{
+				g.FillRectangle(Brush,Bounds);
+				g.DrawString("$" + TotalValue,Font,Brushes.Black,Bounds.X + 1,Bounds.Y + 1);
+			}
 		}
 	}
 }
