@@ -34,11 +34,10 @@ namespace Inventory
 			string s=System.Convert.ToString(GetColumnValueAtRow(Source,RowNum));
 			// Text that Background.Fill does not know gets the default Color value.
 			using(SolidBrush brush=new SolidBrush(Background.Fill(s)))
-			using(Font font=Inventory.Column.Font())
 			{
 				g.FillRectangle(brush,Bounds);
-				g.DrawString(s,font,Brushes.Black,Bounds.X+1,Bounds.Y+1);
 			}
+			g.DrawString(s,Inventory.Column.Font(),Brushes.Black,Bounds.X+1,Bounds.Y+1);
 		}
 	}
 }

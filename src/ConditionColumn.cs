@@ -111,11 +111,10 @@ namespace Inventory
 		{
 			string s=System.Convert.ToString(GetColumnValueAtRow(Source,RowNum));
 			using(SolidBrush brush=new SolidBrush(Background.Fill(s)))
-			using(Font font=Inventory.Column.Font())
 			{
 				g.FillRectangle(brush,Bounds);
-				g.DrawString(s,font,Brushes.Black,Bounds.X,Bounds.Y);
 			}
+			g.DrawString(s,Inventory.Column.Font(),Brushes.Black,Bounds.X,Bounds.Y);
 		}
 		/// <summary>
 		/// Drawing can be asked for index -1 when nothing is selected. Items[-1] throws, and the

@@ -4,9 +4,11 @@ namespace Inventory
 {
 	public class Column
 	{
+		// One font serves every cell, so painting creates none.
+		private static Font CellFont=new Font(FontFamily.GenericSansSerif,8.25f);
 		public static Font Font()
 		{
-			return new Font(FontFamily.GenericSansSerif,8.25f);
+			return CellFont;
 		}
 	}
 	public class Background

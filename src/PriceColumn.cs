@@ -23,11 +23,10 @@ namespace Inventory
 			// The stored value carries no currency sign. The "$" is added only when drawing, so
 			// 12.5 is shown as "$12.5".
 			using(SolidBrush Brush = new SolidBrush(Background.Fill()))
-			using(Font Font = Column.Font())
 			{
 				g.FillRectangle(Brush,Bounds);
-				g.DrawString("$" + Convert.ToString(this.GetColumnValueAtRow(Source,RowNum)),Font,Brushes.Black,Bounds.X + 1,Bounds.Y + 1);
 			}
+			g.DrawString("$" + Convert.ToString(this.GetColumnValueAtRow(Source,RowNum)),Column.Font(),Brushes.Black,Bounds.X + 1,Bounds.Y + 1);
 		}
 	}
 }

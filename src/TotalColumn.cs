@@ -33,11 +33,10 @@ namespace Inventory
 			// Paints the background from the same value-based colour as the editor, so both stay
 			// in step.
 			using(SolidBrush Brush = new SolidBrush(Background.Fill(Convert.ToDecimal(TotalValue))))
-			using(Font Font = Column.Font())
 			{
 				g.FillRectangle(Brush,Bounds);
-				g.DrawString("$" + TotalValue,Font,Brushes.Black,Bounds.X + 1,Bounds.Y + 1);
 			}
+			g.DrawString("$" + TotalValue,Column.Font(),Brushes.Black,Bounds.X + 1,Bounds.Y + 1);
 		}
 	}
 }
