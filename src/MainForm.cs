@@ -299,8 +299,7 @@ namespace Inventory
 		{
 			MenuItem WindowsChild = (MenuItem)sender;
 			
-			int mdiChildLenght = this.MdiChildren.Length;
-			switch(mdiChildLenght)
+			switch(this.MdiChildren.Length)
 			{
 				case 0:
 					WindowsChild.MenuItems[0].Enabled = false;
@@ -394,7 +393,7 @@ namespace Inventory
 		public void InitializeInventoryDataGrid(string Load)
 		{
 			Form Form = new Form();
-			DataGrid InventoryDataGrid = new global::Inventory.InventoryDataGrid(Load);
+			DataGrid InventoryDataGrid = new InventoryDataGrid(Load);
 			
 			Form.MdiParent = this;
 			Form.ClientSize = new Size(450,450);
