@@ -25,7 +25,7 @@ namespace Inventory
 			ok.Text="Ok";
 			ok.Click+=new System.EventHandler(this.OkClick);
 			System.Windows.Forms.PictureBox picture=new System.Windows.Forms.PictureBox();
-			picture.Image=(System.Drawing.Image)new Icon(InventoryDll.Assembly().GetManifestResourceStream("ani-mayhem.ico"),32,32).ToBitmap();
+			picture.Image=new Icon(InventoryDll.Assembly().GetManifestResourceStream("ani-mayhem.ico"),32,32).ToBitmap();
 			picture.Location=new System.Drawing.Point(16,16);
 			picture.Size=new System.Drawing.Size(32,32);
 			picture.SizeMode=System.Windows.Forms.PictureBoxSizeMode.CenterImage;

@@ -43,7 +43,7 @@ namespace Inventory
 			}
 			// A Total element saved in an earlier file is dropped, so the value is worked out
 			// again from the expression below. This expects at least ten columns.
-			if(dataset.Tables[0].Columns[9].ColumnName.ToString()=="Total")
+			if(dataset.Tables[0].Columns[9].ColumnName=="Total")
 			{
 				dataset.Tables[0].Columns.RemoveAt(9);
 			}
@@ -121,7 +121,7 @@ namespace Inventory
 			dgtbc.MappingName=dataset.Tables[0].Columns[8].ColumnName;
 			dgtbc.HeaderText=dgtbc.MappingName;
 			dgtbc.Width=50;
-			((PriceColumn)dgtbc).TextBox.KeyPress+=new KeyPressEventHandler(PriceKeyPress);
+			dgtbc.TextBox.KeyPress+=new KeyPressEventHandler(PriceKeyPress);
 			dgts.GridColumnStyles.Add(dgtbc);
 			dgtbc=new TotalColumn();
 			dgtbc.MappingName=dataset.Tables[0].Columns[10].ColumnName;
