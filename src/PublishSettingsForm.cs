@@ -61,7 +61,7 @@ namespace Inventory
 			
 			NameTextBox.Location = new Point(75,5);
 			NameTextBox.Size = new Size(150,50);
-			// Settings slots: 0 name, 1 email, 2 payment, 3 shipping, 4 stylesheet. OkClickOne
+			// Settings slots: 0 name, 1 email, 2 payment, 3 shipping, 4 stylesheet. OkSaveClick
 			// writes them back in the same order.
 			NameTextBox.Text = InventoryIni.Settings(0);
 			
@@ -117,12 +117,12 @@ namespace Inventory
 			// Exactly one Ok handler is attached, chosen by publish.
 			if(!publish)
 			{
-				OkButton.Click += new EventHandler(OkClickOne);
+				OkButton.Click += new EventHandler(OkSaveClick);
 			}
 			
 			if(publish)
 			{
-				OkButton.Click += new EventHandler(OkClickTwo);
+				OkButton.Click += new EventHandler(OkPublishClick);
 			}
 			
 			CancelButton.Location = new Point(150,190);
@@ -169,7 +169,7 @@ namespace Inventory
 			StyleSheetTextBox.Text = "default";
 		}
 		
-		void OkClickOne(System.Object sender, EventArgs e)
+		void OkSaveClick(System.Object sender, EventArgs e)
 		{
 			InventoryIni.Settings(0,NameTextBox.Text);
 			InventoryIni.Settings(1,EMailTextBox.Text);
@@ -180,7 +180,7 @@ namespace Inventory
 			this.Close();
 		}
 		
-		void OkClickTwo(System.Object sender, EventArgs e)
+		void OkPublishClick(System.Object sender, EventArgs e)
 		{
 			// Drops the last 4 characters, assuming a ".xml" ending: "Cards.xml" becomes "Cards",
 			// and the output is "Cards.html" in the same folder.
